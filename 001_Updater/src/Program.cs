@@ -14,7 +14,11 @@ namespace Updater
         {
           Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-          Application.Run(new UpdaterForm(args));
+          UpdaterForm form = new UpdaterForm(args);
+          if (!form.IsDisposed)
+          {
+              Application.Run(form);
+          }
   
         }
     }

@@ -8,12 +8,12 @@ using System.Net;
 using System.Net.Cache;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using CyraTro.Core;
 
 namespace Updater
 {
     public partial class UpdaterForm : Form
     {
-        private TranslatorObject m_translator = null;
         private ToolTip m_toolTip = null;
 
          private String  m_appName;
@@ -31,7 +31,9 @@ namespace Updater
              }
             catch (Exception e)
             {
-                SydalixMessageBox em = new SydalixMessageBox(m_translator, m_toolTip, "TAG_UPDATER_PARSE_ERROR", MessageBoxButtons.OK);
+                m_toolTip = new ToolTip();
+                TranslatorObject.InitTranslation(String.IsNullOrEmpty(m_languageString) ? "en" : m_languageString);
+                SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_PARSE_ERROR", MessageBoxButtons.OK);
                 em.ShowDialog();
                 Close();
             }
@@ -47,15 +49,15 @@ namespace Updater
                 updateFormButton3.Visible = false;
            }
      
-            m_translator = new TranslatorObject(m_languageString);
+            TranslatorObject.InitTranslation(m_languageString);
             m_toolTip = new ToolTip();
             updaterFormLabel3.Tag = "TAG_UPDATER_START_UPDATE";
-            m_translator.SetTranslatorMode(m_canTranslate);
+            TranslatorObject.SetTranslatorMode(m_canTranslate);
             updaterFormLabel1.Text = m_appName;
             updaterFormLabel2.Text = m_manifestPath;
             updaterFormLabel4.Text = m_canTranslate.ToString();
             updaterFormLabel5.Text = m_languageString;
-            m_translator.TranslateTextsAntToolTips(this, m_toolTip);
+            TranslatorObject.TranslateTextsAntToolTips(this, m_toolTip);
         }
 
         private void ParseAguments(string[] args)
@@ -124,7 +126,7 @@ namespace Updater
             }
             catch (Exception ex)
             {
-                SydalixMessageBox em = new SydalixMessageBox(m_translator, m_toolTip, "TAG_UPDATER_RUN_FAIL", MessageBoxButtons.OK);
+                SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_RUN_FAIL", MessageBoxButtons.OK);
                 em.ShowDialog();
             }
             Close();
@@ -133,7 +135,7 @@ namespace Updater
         private void updaterFormButton1_Click(object sender, EventArgs e)
         {
             updaterFormLabel3.Tag = "TAG_UPDATER_UPDATING";
-            m_translator.TranslateTextsAntToolTips(updaterFormLabel3, m_toolTip);
+            TranslatorObject.TranslateTextsAntToolTips(updaterFormLabel3, m_toolTip);
             updaterFormButton1.Enabled = false;
             updaterFormButton2.Enabled = false;
             backgroundWorker1.RunWorkerAsync();
@@ -209,7 +211,7 @@ namespace Updater
                     }
                     else
                     {
-                        SydalixMessageBox em = new SydalixMessageBox(m_translator, m_toolTip, "TAG_UPDATER_CRC_FAIL", MessageBoxButtons.OK);
+                        SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_CRC_FAIL", MessageBoxButtons.OK);
                         em.ShowDialog();
                     }
                 }//foreach          
@@ -245,7 +247,7 @@ namespace Updater
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-             SydalixMessageBox em = new SydalixMessageBox(m_translator, m_toolTip, "TAG_UPDATER_APP_START", MessageBoxButtons.OK);
+             SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_APP_START", MessageBoxButtons.OK);
             em.ShowDialog();
 
             try
@@ -254,7 +256,7 @@ namespace Updater
             }
             catch (Exception ex)
             {
-                SydalixMessageBox em1 = new SydalixMessageBox(m_translator, m_toolTip, "TAG_UPDATER_RUN_FAIL", MessageBoxButtons.OK);
+                SydalixMessageBox em1 = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_RUN_FAIL", MessageBoxButtons.OK);
                 em1.ShowDialog();
             }
 
@@ -269,17 +271,17 @@ namespace Updater
         {
             if (e.Button == MouseButtons.Middle)
             {
-                if (m_translator.EditText(sender, e) == DialogResult.OK)
+                if (TranslatorObject.EditText(sender, e) == DialogResult.OK)
                 {
-                    m_translator.TranslateTextsAntToolTips(this, m_toolTip);
-                    m_translator.TranslateMenu(null);
+                    TranslatorObject.TranslateTextsAntToolTips(this, m_toolTip);
+                    TranslatorObject.TranslateMenu(null);
                 }
             }
         }
 
         private void updateFormButton3_Click(object sender, EventArgs e)
         {
-            SydalixMessageBox em = new SydalixMessageBox(m_translator, m_toolTip, "TAG_UPDATER_RUN_FAIL", MessageBoxButtons.OK);
+            SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_RUN_FAIL", MessageBoxButtons.OK);
             em.ShowDialog();
         }
      

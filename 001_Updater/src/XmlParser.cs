@@ -54,6 +54,12 @@ namespace Updater
 
         public Dictionary<string,string> GetDictonary()
         {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(stream);
+            foreach (XmlAttribute attr in doc.DocumentElement.Attributes)
+            {
+                dictonary[attr.Name] = attr.Value;
+            }
             return dictonary;
         }
       

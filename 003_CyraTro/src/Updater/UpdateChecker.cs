@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Net;
 using System.IO;
 using System.Windows.Forms;
+using CyraTro.Forms;
+using Updater;
 
 namespace CyraTro.Updater
 {
