@@ -19,10 +19,12 @@ namespace Tests
 
         /// <summary>
         /// Pumps the message loop until the condition holds, so that WinForms timers and
-        /// background worker completions run; false after ten seconds.
+        /// background worker completions run on this thread, as in the program; false after ten
+        /// seconds.
         /// </summary>
         public static bool WaitFor(Func<bool> condition)
         {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             DateTime end = DateTime.Now.AddSeconds(10);
             while (!condition() && DateTime.Now < end)
             {

@@ -402,6 +402,7 @@ namespace Sydalix2Conf
                 // blocks until that form closes.
                 m_waitForm = new TokenWaitForm(Index, m_toolTip);
                 m_waitForm.ShowDialog();
+                m_isWaiting = false;
             }
         }
 

@@ -55,6 +55,16 @@ namespace Sydalix2Conf
             // Run.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Run();
+        }
+
+        /// <summary>
+        /// Kept out of Main, so that Mono compiles Main and runs the checks above without loading
+        /// MainForm and the parts it needs.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void Run()
+        {
             Application.Run(new MainForm());
         }
     }

@@ -472,8 +472,8 @@ namespace Sydalix2Conf
             int ProgressReportLimit;
 
             //Report Event
-            m_progressEvent.EventType = EventTypes.ProgressReport; //reportuj progress
-            m_progressEvent.ProgressReport.type = ProgressTypes.Reading; //progres cteni 
+            m_progressEvent.EventType = EventTypes.ET_ProgressReport; //reportuj progress
+            m_progressEvent.ProgressReport.type = ProgressTypes.FW_READ; //progres cteni 
 
             // 1536 / 30 gives 51, so progress is reported every 51 packets, about 30 times.
             ProgressReportLimit = (int)(tmpP / 30);
@@ -489,7 +489,7 @@ namespace Sydalix2Conf
             for (n = 0; n < tmpP; n++)
             {
                 // On the first failed packet the loop stops, and the completion handler reports
-                // FirmageFailed.
+                // ET_FwFailed.
                 if (ReadFlash(Adresa, RxBuffer))
                 {
                     ChybaUSB = true;
@@ -531,8 +531,8 @@ namespace Sydalix2Conf
                 uint j;
 
                 //Report Event
-                m_progressEvent.EventType = EventTypes.ProgressReport; //reportuj progress
-                m_progressEvent.ProgressReport.type = ProgressTypes.Comparing; //progres porovnani 
+                m_progressEvent.EventType = EventTypes.ET_ProgressReport; //reportuj progress
+                m_progressEvent.ProgressReport.type = ProgressTypes.FW_VERIFICATION; //progres porovnani 
 
                 // 49152 / 20 gives 2457, so comparison progress is reported about 20 times.
                 ProgressReportLimit = (int)(velikostFW / 20);
@@ -557,13 +557,13 @@ namespace Sydalix2Conf
                 JalvariaEventArgs tmp0 = new JalvariaEventArgs();
                 if (shoda)
                 {
-                    tmp0.EventType = EventTypes.FirmwareLoaded;
+                    tmp0.EventType = EventTypes.ET_FwDone;
                     // The firmware is started only after every compared byte matches.
                     RunFW();
                 }
                 else
                 {
-                    tmp0.EventType = EventTypes.FirmageFailed;
+                    tmp0.EventType = EventTypes.ET_FwFailed;
                 }
 
                 // This is raised in every branch. A subscriber must exist, because it is invoked
@@ -576,7 +576,7 @@ namespace Sydalix2Conf
             else
             {
                 JalvariaEventArgs tmp0 = new JalvariaEventArgs();
-                tmp0.EventType = EventTypes.FirmageFailed;
+                tmp0.EventType = EventTypes.ET_FwFailed;
 
                 OnFirmwareLoaded(this, tmp0);
 
@@ -605,7 +605,7 @@ namespace Sydalix2Conf
             // With 1536 steps this reports every 51 packets.
             ProgressReportLimit = (int)(tmpP / 30);
 
-            m_progressEvent.ProgressReport.type = ProgressTypes.Writing; //progres zapisu 
+            m_progressEvent.ProgressReport.type = ProgressTypes.FW_WRITE; //progres zapisu 
             for (n = 0; n < tmpP; n++)
             {
                 // The write includes the CRC bytes that were placed at 0xBFFC in the buffer.
@@ -639,7 +639,7 @@ namespace Sydalix2Conf
             else
             {
                 JalvariaEventArgs tmp0 = new JalvariaEventArgs();
-                tmp0.EventType = EventTypes.FirmageFailed;
+                tmp0.EventType = EventTypes.ET_FwFailed;
 
                 OnFirmwareLoaded(this, tmp0);
 
@@ -663,8 +663,8 @@ namespace Sydalix2Conf
             int ProgressReportLimit;
 
             //Report Event
-            m_progressEvent.EventType = EventTypes.ProgressReport; //reportuj progress
-            m_progressEvent.ProgressReport.type = ProgressTypes.Erasing; //progres mazani 
+            m_progressEvent.EventType = EventTypes.ET_ProgressReport; //reportuj progress
+            m_progressEvent.ProgressReport.type = ProgressTypes.FW_ERASE; //progres mazani 
 
             // 48 / 20 gives 2, so progress is reported on every second part.
             ProgressReportLimit = tmpP / 20;
@@ -699,7 +699,7 @@ namespace Sydalix2Conf
             else
             {
                 JalvariaEventArgs tmp0 = new JalvariaEventArgs();
-                tmp0.EventType = EventTypes.FirmageFailed;
+                tmp0.EventType = EventTypes.ET_FwFailed;
 
                 OnFirmwareLoaded(this, tmp0);
 
@@ -741,7 +741,7 @@ namespace Sydalix2Conf
             if (USBresult == USB_RES_OK)
             {
                 tmp = new JalvariaEventArgs();
-                tmp.EventType = EventTypes.StatusLoaded;
+                tmp.EventType = EventTypes.ET_StatusLoaded;
                 // The whole 64-byte reply, command byte included, becomes the status map.
                 m_dataStatusMap.SetRawData(RxBuffer);
                 tmp.m_map = m_dataStatusMap;
@@ -751,9 +751,9 @@ namespace Sydalix2Conf
             {
                 tmp = new JalvariaEventArgs();
                 if (USBresult == USB_RES_BOOT)
-                    tmp.EventType = EventTypes.Bootmode;
+                    tmp.EventType = EventTypes.ET_BootEntered;
                 else
-                    tmp.EventType = EventTypes.ReadingStatusFailed;
+                    tmp.EventType = EventTypes.ET_StatusLoadFailed;
                 OnStatusLoaded(this, tmp);
             }
 
@@ -802,16 +802,16 @@ namespace Sydalix2Conf
             if (USBresult == USB_RES_OK)
             {
                 tmp = new JalvariaEventArgs();
-                tmp.EventType = EventTypes.DataWritten;
+                tmp.EventType = EventTypes.ET_WrConfigDone;
                 OnDataWritten(this, tmp);
             }
             else
             {
                 tmp = new JalvariaEventArgs();
                 if (USBresult == USB_RES_BOOT)
-                    tmp.EventType = EventTypes.Bootmode;
+                    tmp.EventType = EventTypes.ET_BootEntered;
                 else
-                    tmp.EventType = EventTypes.WritingDataFailed;
+                    tmp.EventType = EventTypes.ET_WrConfigFailed;
                 OnDataWritten(this, tmp);
             }
 
@@ -865,7 +865,7 @@ namespace Sydalix2Conf
             if (USBresult == USB_RES_OK)
             {
                 tmp = new JalvariaEventArgs();
-                tmp.EventType = EventTypes.DataReaded;
+                tmp.EventType = EventTypes.ET_RdConfigDone;
                 // The map is updated only after all 64 blocks have been read without error.
                 m_dataConfigMap.SetRawData(UsbRamKonfigurace);
                 tmp.m_map = m_dataConfigMap;
@@ -875,9 +875,9 @@ namespace Sydalix2Conf
             {
                 tmp = new JalvariaEventArgs();
                 if (USBresult == USB_RES_BOOT)
-                    tmp.EventType = EventTypes.Bootmode;
+                    tmp.EventType = EventTypes.ET_BootEntered;
                 else
-                    tmp.EventType = EventTypes.ReadingDataFailed;
+                    tmp.EventType = EventTypes.ET_RdConfigFailed;
                 OnDataReaded(this, tmp);
             }
 
