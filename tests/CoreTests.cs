@@ -20,6 +20,7 @@ namespace Tests
             string report = TranslatorObject.GetTranslateReport();
             Assert.Contains("\tupdaterFormButton1:", report);
             Assert.DoesNotContain("sydalixMessageBoxLabel1:TAG_UPDATER_CRC_FAIL", report);
+            Assert.DoesNotContain("SydalixMessageBox:TAG_UPDATER_CRC_FAIL", report);
         }
 
         [Fact]

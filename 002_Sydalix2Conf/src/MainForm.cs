@@ -1,6 +1,10 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using CyraTro.Core;
+using CyraTro.Updater;
+using Microsoft.Win32;
 
 namespace Sydalix2Conf
 {
@@ -32,12 +36,32 @@ namespace Sydalix2Conf
         private PerComponent[] m_perComponents;
         private PhoneLineControl[] m_phoneLines;
         private DataMapObject m_configMap;
+        private RegistryManager m_registry;
+        private string m_language;
+        private UpdateChecker m_swChecker;
+        private UpdateChecker m_fwChecker;
+        private bool m_updateCheckFailed;
 
         public MainForm()
         {
             InitializeComponent();
             m_toolTip = new ToolTip();
-            TranslatorObject.InitTranslation("en");
+            // The language is kept per user; the manager writes to the parent of the key given.
+            m_registry = new RegistryManager(Registry.CurrentUser.CreateSubKey(@"Software\Sydalix2Conf\MainForm"));
+            m_language = m_registry.GetValue("Language", "en");
+            TranslatorObject.InitTranslation(m_language);
+            foreach (string file in Directory.GetFiles("lng", "*.lng"))
+            {
+                string language = Path.GetFileNameWithoutExtension(file);
+                if (!language.StartsWith("help_"))
+                {
+                    ToolStripMenuItem item = new ToolStripMenuItem(language);
+                    item.Name = language;
+                    item.Checked = (language == m_language);
+                    item.Click += languageMenuItem_Click;
+                    mainFormMenuItem6.DropDownItems.Add(item);
+                }
+            }
 
             m_perComponents = new PerComponent[(int)Const.PER_COUNT];
             for (int i = 0; i < m_perComponents.Length; i++)
@@ -67,8 +91,38 @@ namespace Sydalix2Conf
             m_usbDevice.OnDataReaded += usbDevice_OnDataReaded;
             m_usbDevice.OnDataWritten += usbDevice_OnDataWritten;
             m_usbDevice.OnFirmwareLoaded += usbDevice_OnFirmwareLoaded;
+            m_usbDevice.OnProgressReport += usbDevice_OnProgressReport;
             m_usbDevice.ReadConfig();
             timer1.Start();
+
+            Version version = typeof(MainForm).Assembly.GetName().Version;
+            m_swChecker = new UpdateChecker(Properties.Settings.Default.UpdateServer, "version.xml", version, true, m_toolTip);
+            m_fwChecker = new UpdateChecker(Properties.Settings.Default.UpdateServer, "version.xml", version, false, m_toolTip);
+            m_fwChecker.IsManual = true;
+            foreach (UpdateChecker checker in new[] { m_swChecker, m_fwChecker })
+            {
+                checker.OnUpdateCheckDone += updateChecker_OnUpdateCheckDone;
+                checker.OnUpdateCheckError += updateChecker_OnUpdateCheckError;
+                checker.OnStartUpdateSw += updateChecker_OnStartUpdateSw;
+            }
+        }
+
+        /// <summary>
+        /// The silent software update check runs once the window's message loop does.
+        /// </summary>
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            m_updateCheckFailed = false;
+            m_swChecker.CheckSwNewUpdateAsync();
+        }
+
+        /// <summary>
+        /// The arguments Updater.exe gets: the manifest, this program, the language and the
+        /// translate mode.
+        /// </summary>
+        public string GetUpdaterArguments(string manifestPath)
+        {
+            return "\"-M{" + manifestPath + "}\" \"-E{" + typeof(MainForm).Assembly.Location + "}\" \"-L{" + m_language + "}\" \"-T{" + TranslatorObject.CanTranslate + "}\"";
         }
 
         /// <summary>
@@ -184,6 +238,100 @@ namespace Sydalix2Conf
             JalvariaEventArgs args = (JalvariaEventArgs)e;
             SydalixMessageBox mb = new SydalixMessageBox(m_toolTip, (args.EventType == EventTypes.ET_FwDone) ? "TAG_FW_DONE" : "TAG_FW_FAILED", MessageBoxButtons.OK);
             mb.ShowDialog();
+            progressBar1.Value = 0;
+        }
+
+        /// <summary>
+        /// Raised on the firmware workers' threads.
+        /// </summary>
+        private void usbDevice_OnProgressReport(object sender, EventArgs e)
+        {
+            JalvariaEventArgs args = (JalvariaEventArgs)e;
+            BeginInvoke((MethodInvoker)delegate { progressBar1.Value = Math.Min(args.ProgressReport.Percentage, 100); });
+        }
+
+        private void updateChecker_OnUpdateCheckDone(object sender, EventArgs e)
+        {
+            UpdateChecker checker = (UpdateChecker)sender;
+            UpdaterEventArgs args = (UpdaterEventArgs)e;
+            if (m_updateCheckFailed)
+            {
+                return;
+            }
+            if (args.IsNewVersion && args.UpdateType == "SW")
+            {
+                checker.ShowDialog();
+            }
+            else if (args.IsNewVersion)
+            {
+                m_usbDevice.RunBootloader();
+                m_usbDevice.NactiFirmwareDoBufferu(checker.GetFwStream());
+                m_usbDevice.UpdateFirmware();
+            }
+            else if (checker.IsManual)
+            {
+                SydalixMessageBox mb = new SydalixMessageBox(m_toolTip, "TAG_NO_UPDATE", MessageBoxButtons.OK);
+                mb.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Raised on the checker's worker thread, before its OnUpdateCheckDone.
+        /// </summary>
+        private void updateChecker_OnUpdateCheckError(object sender, EventArgs e)
+        {
+            m_updateCheckFailed = true;
+            if (((UpdateChecker)sender).IsManual)
+            {
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    SydalixMessageBox mb = new SydalixMessageBox(m_toolTip, "TAG_UPDATE_CHECK_FAILED", MessageBoxButtons.OK);
+                    mb.ShowDialog();
+                });
+            }
+        }
+
+        private void updateChecker_OnStartUpdateSw(object sender, EventArgs e)
+        {
+            Process.Start("Updater.exe", GetUpdaterArguments(((UpdateChecker)sender).ManifestUpdatePath));
+            Close();
+        }
+
+        private void mainFormMenuItem3_Click(object sender, EventArgs e)
+        {
+            m_updateCheckFailed = false;
+            m_fwChecker.CheckFwNewUpdateAsync(m_language);
+        }
+
+        private void mainFormMenuItem5_Click(object sender, EventArgs e)
+        {
+            m_updateCheckFailed = false;
+            m_swChecker.IsManual = true;
+            m_swChecker.CheckSwNewUpdateAsync();
+        }
+
+        private void languageMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            m_language = item.Name;
+            foreach (ToolStripMenuItem language in mainFormMenuItem6.DropDownItems)
+            {
+                language.Checked = (language == item);
+            }
+            TranslatorObject.LoadTranslator(m_language);
+            TranslatorObject.TranslateTextsAntToolTips(this, m_toolTip);
+            TranslatorObject.TranslateMenu(menuStrip1);
+            m_registry.SetValue("Language", m_language);
+        }
+
+        private void mainFormMenuItem8_Click(object sender, EventArgs e)
+        {
+            TranslatorObject.SetTranslatorMode(mainFormMenuItem8.Checked);
+        }
+
+        private void mainFormMenuItem9_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(TranslatorObject.GetTranslateReport(), mainFormMenuItem9.Text);
         }
 
         private void perComponent_OnPerypheryChanged(object sender, EventArgs e)

@@ -53,6 +53,10 @@ namespace CyraTro.Core
             if (control.Name != "MainForm")
             { 
                 control.Text = m_textTranslation.Translate(control.Name, (string)control.Tag);
+                if (control.Text != control.Name)
+                {
+                    IncTranslationUse(control.Name, (string)control.Tag);
+                }
             }
         }
 

@@ -113,6 +113,7 @@ namespace CyraTro.Updater
 
                 XmlParser parser = new XmlParser(response.GetResponseStream());
                 Dictionary<string, string> dictonary = parser.GetDictonary();
+                response.Close();
                 m_updateVersion = new Version("0.0.0.0");
                 if (dictonary["Version"] != null)
                 {
@@ -156,6 +157,7 @@ namespace CyraTro.Updater
 
                 XmlParser parser = new XmlParser(response.GetResponseStream());
                 Dictionary<string, string> dictonary = parser.GetDictonary();
+                response.Close();
                 m_updateVersion = new Version("0.0.0.0");
                 if (dictonary["Version"] != null)
                 {
