@@ -228,7 +228,7 @@ namespace Tests
 
             form.SaveConfig();
             Assert.Equal(raw, Ui.Get<DataMapObject>(form, "m_configMap").GetRawData());
-            form.Dispose();
+            Ui.Dispose(form);
             File.Delete("WFFLib.device");
         }
     }

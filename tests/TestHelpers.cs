@@ -34,6 +34,16 @@ namespace Tests
             return condition();
         }
 
+        /// <summary>
+        /// Stops the window's device, whose own timer would go on running its jobs (and showing
+        /// their failures) in later tests, then disposes the window.
+        /// </summary>
+        public static void Dispose(Sydalix2Conf.MainForm form)
+        {
+            Get<Timer>(Get<object>(form, "m_usbDevice"), "timerUsbTaskSwitch").Stop();
+            form.Dispose();
+        }
+
         public static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });

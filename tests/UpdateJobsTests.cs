@@ -79,7 +79,7 @@ namespace Tests
             TranslatorObject.SetTranslatorMode(true);
             string arguments = form.GetUpdaterArguments("http://127.0.0.1:8000/sw/1.2.0.0/manifest.xml");
             TranslatorObject.SetTranslatorMode(false);
-            form.Dispose();
+            Ui.Dispose(form);
 
             string[] args = arguments.Split(new[] { "\" \"" }, StringSplitOptions.None).Select(a => a.Trim('"')).ToArray();
             UpdaterForm updater = new UpdaterForm(args);
