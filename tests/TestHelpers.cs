@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -42,6 +44,31 @@ namespace Tests
         {
             Get<Timer>(Get<object>(form, "m_usbDevice"), "timerUsbTaskSwitch").Stop();
             form.Dispose();
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers every SydalixMessageBox with OK, as a user
+        /// would; the tags of the boxes shown, in order, once there are at least count of them.
+        /// </summary>
+        public static List<string> Boxes(Action action, int count)
+        {
+            List<string> tags = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (CyraTro.Core.SydalixMessageBox box in Application.OpenForms.OfType<CyraTro.Core.SydalixMessageBox>().ToArray())
+                {
+                    tags.Add((string)box.Tag);
+                    box.Close();
+                }
+            };
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            timer.Start();
+            action();
+            WaitFor(() => tags.Count >= count);
+            timer.Stop();
+            return tags;
         }
 
         public static void Click(Control control)

@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
+using System.Windows.Forms;
 using CyraTro.Core;
 using CyraTro.Updater;
 using Updater;
@@ -147,6 +149,27 @@ namespace Tests
                 ParseAndUpdate(server);
                 Assert.Equal("new A", File.ReadAllText(Path.Combine(server.App, "a.txt")));
                 Assert.Equal("new B", File.ReadAllText(Path.Combine(server.App, "bin", "b.dll")));
+            }
+        }
+
+        [Fact]
+        public void UpdaterWithoutLanguageShowsParseErrorAndEnds()
+        {
+            UpdaterForm form = null;
+            Assert.Equal(new[] { "TAG_UPDATER_PARSE_ERROR" }, Ui.Boxes(() => form = new UpdaterForm(new[] { "-M{http://127.0.0.1:8000/sw/1.2.0.0/manifest.xml}", "-E{Sydalix2Conf.exe}" }), 1));
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void FailedDownloadIsNotReportedAsFinishedUpdate()
+        {
+            using (UpdateServerFolder server = new UpdateServerFolder())
+            {
+                server.AddFile("", "a.txt", "new A", true);
+                File.Delete(Path.Combine(server.Root, "sw", "2.1.0.0", "a.txt"));
+                UpdaterForm form = new UpdaterForm(new[] { "-M{" + server.Url + "/sw/2.1.0.0/manifest.xml}", "-E{" + server.App + "/Sydalix2Conf.exe}", "-L{en}" });
+                List<string> boxes = Ui.Boxes(() => Ui.Click(Ui.Get<Button>(form, "updaterFormButton1")), 1);
+                Assert.Equal("TAG_UPDATER_UPDATE_FAIL", boxes[0]);
             }
         }
 

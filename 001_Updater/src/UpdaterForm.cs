@@ -89,19 +89,19 @@ namespace Updater
            }//foreach
 
             //min args Updater.exe -M{c:\manifest.xml} -E{app.exe} -L{cz}           
-           if (m_languageString == "")
+           if (String.IsNullOrEmpty(m_languageString))
             {
                 throw new Exception("Null language.");
             }
 
            if (!m_canTranslate)
            {
-               if (m_appName == "")
+               if (String.IsNullOrEmpty(m_appName))
                {
                    throw new Exception("Null app name.");
                }
 
-               if (m_manifestPath == "")
+               if (String.IsNullOrEmpty(m_manifestPath))
                {
                    throw new Exception("Null manifest.");
                }
@@ -211,10 +211,15 @@ namespace Updater
                     }
                     else
                     {
-                        SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_CRC_FAIL", MessageBoxButtons.OK);
-                        em.ShowDialog();
+                        Invoke((MethodInvoker)delegate
+                        {
+                            SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_CRC_FAIL", MessageBoxButtons.OK);
+                            em.ShowDialog();
+                        });
                     }
+                    Fi.Delete();
                 }//foreach          
+                response.Close();
 
             }
             catch (Exception ex)
@@ -247,7 +252,7 @@ namespace Updater
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-             SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_APP_START", MessageBoxButtons.OK);
+             SydalixMessageBox em = new SydalixMessageBox(m_toolTip, (e.Error == null) ? "TAG_UPDATER_APP_START" : "TAG_UPDATER_UPDATE_FAIL", MessageBoxButtons.OK);
             em.ShowDialog();
 
             try

@@ -19,8 +19,8 @@ namespace Updater
 
             XmlDocument doc = new XmlDocument();
             doc.Load(stream);
-            XmlNode node = doc.LastChild;
-            foreach (XmlElement n in node.ChildNodes)
+            XmlNode node = doc.DocumentElement;
+            foreach (XmlElement n in node.SelectNodes("*"))
             {
                 string name = "";
                 string hash = "";
