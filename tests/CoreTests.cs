@@ -24,6 +24,22 @@ namespace Tests
         }
 
         [Fact]
+        public void MenuIsTranslatedPastASeparator()
+        {
+            TranslatorObject.InitTranslation("en");
+            ToolStripMenuItem top = new ToolStripMenuItem();
+            top.Name = "mainFormMenuItem7";
+            ToolStripMenuItem item = new ToolStripMenuItem();
+            item.Name = "mainFormMenuItem9";
+            top.DropDownItems.AddRange(new ToolStripItem[] { new ToolStripSeparator(), item });
+            MenuStrip menu = new MenuStrip();
+            menu.Items.Add(top);
+
+            TranslatorObject.TranslateMenu(menu);
+            Assert.Equal("Unused translations", item.Text);
+        }
+
+        [Fact]
         public void LanguageWithoutFileLeavesTextsAlone()
         {
             TranslatorObject.InitTranslation("none");

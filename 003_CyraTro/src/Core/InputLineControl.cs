@@ -56,7 +56,7 @@ namespace CyraTro.Core
             }
         }
 
-        private bool _enabled = false;
+        private bool _enabled = true;
 
         private bool m_fnVisible;
         public bool FNVisible

@@ -36,7 +36,7 @@ namespace CyraTro.Core
         }
 
         private string _text;
-        private bool _enabled;
+        private bool _enabled = true;
         private bool m_fnVisible;
 
         [EditorBrowsable(EditorBrowsableState.Always), Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
@@ -221,9 +221,9 @@ namespace CyraTro.Core
             textBox1.Enabled = enabled;
             textBox2.Enabled = enabled;
             textBox3.Enabled = enabled;
-            outputCheckBox1.Enabled = enabled;
+            outputCheckBox1.Enabled = enabled && !outputCheckBox10.Checked;
             outputCheckBox6.Enabled = enabled;
-            outputCheckBox7.Enabled = enabled;
+            outputCheckBox7.Enabled = enabled && !outputCheckBox10.Checked;
             outputCheckBox8.Enabled = enabled;
             outputCheckBox9.Enabled = enabled;
             outputCheckBox10.Enabled = enabled;

@@ -459,7 +459,7 @@ namespace CyraTro.Core
             // customRadioButton1
             // 
             this.customRadioButton1.BackColor = System.Drawing.Color.Transparent;
-            this.customRadioButton1.Checked = true;
+            this.customRadioButton1.Checked = false;
             this.customRadioButton1.Location = new System.Drawing.Point(212, 2);
             this.customRadioButton1.Margin = new System.Windows.Forms.Padding(0);
             this.customRadioButton1.Name = "customRadioButton1";

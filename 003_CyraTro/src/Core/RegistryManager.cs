@@ -14,9 +14,10 @@ namespace CyraTro.Core
         public RegistryManager(RegistryKey root)
         {
             // The parent key is opened read only and is used only for its full name, because the
-            // static Registry methods take a path.
+            // static Registry methods take a path; it is closed once the name is read.
             this.rootKey = GetParent(root);
             this.keyName = rootKey.Name;
+            rootKey.Close();
         }
 
         /// <summary>

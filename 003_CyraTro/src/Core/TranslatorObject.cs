@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Linq;
 using System.Windows.Forms;
 using CyraTro.Forms;
 
@@ -101,24 +102,24 @@ namespace CyraTro.Core
         public static void TranslateMenu(MenuStrip menu)
         {
             if (menu == null) return;
-            foreach (ToolStripMenuItem menuItem in menu.Items)
+            foreach (ToolStripMenuItem menuItem in menu.Items.OfType<ToolStripMenuItem>())
             {
                 if (m_textTranslation.Translate(menuItem.Name, (string)menuItem.Tag) != menuItem.Name)
                 {
                     menuItem.Text = m_textTranslation.Translate(menuItem.Name, (string)menuItem.Tag);
                     IncTranslationUse(menuItem.Name, (string)menuItem.Tag);
-                    SetToolStripMenuItemText(menuItem);
                 }
                 else
                 {
                     menuItem.Text = menuItem.Name;
                 }
+                SetToolStripMenuItemText(menuItem);
             }
         }
 
         private static void SetToolStripMenuItemText(ToolStripMenuItem item)
         {
-            foreach (ToolStripMenuItem subItem in item.DropDownItems)
+            foreach (ToolStripMenuItem subItem in item.DropDownItems.OfType<ToolStripMenuItem>())
             {
                 if (m_textTranslation.Translate(subItem.Name, (string)subItem.Tag) != subItem.Name)
                 {
@@ -155,9 +156,16 @@ namespace CyraTro.Core
             }
             catch (Exception)
             {
-                // On a key that is not in the table, the full key set is reloaded and the lookup
-                // is retried once; a key still absent there throws.
-                m_hTable = m_textTranslation.GetAllKeys();
+                // On a key that is not in the table, the keys of the loaded texts that the table
+                // lacks are added with their counts at 0 and the lookup is retried once; a key
+                // still absent there throws.
+                foreach (DictionaryEntry entry in m_textTranslation.GetAllKeys())
+                {
+                    if (!m_hTable.ContainsKey(entry.Key))
+                    {
+                        m_hTable[entry.Key] = entry.Value;
+                    }
+                }
                 cnt = (int)m_hTable[s];
             }
             m_hTable[s] = cnt + 1;

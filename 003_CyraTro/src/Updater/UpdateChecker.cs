@@ -107,15 +107,23 @@ namespace CyraTro.Updater
                 }
                 catch (System.Exception ex)
                 {
+                    m_isNewVersion = false;
                     OnUpdateCheckError(this, new UpdaterEventArgs(ex.Message));
                     return;
                 }
 
                 XmlParser parser = new XmlParser(response.GetResponseStream());
-                Dictionary<string, string> dictonary = parser.GetDictonary();
-                response.Close();
+                Dictionary<string, string> dictonary;
+                try
+                {
+                    dictonary = parser.GetDictonary();
+                }
+                finally
+                {
+                    response.Close();
+                }
                 m_updateVersion = new Version("0.0.0.0");
-                if (dictonary["Version"] != null)
+                if (dictonary.ContainsKey("Version"))
                 {
                     m_updateVersion = new Version(dictonary["Version"]);
                 }
@@ -151,15 +159,23 @@ namespace CyraTro.Updater
                 }
                 catch (System.Exception ex)
                 {
+                    m_isNewVersion = false;
                     OnUpdateCheckError(this, new UpdaterEventArgs(ex.Message));
                     return;
                 }
 
                 XmlParser parser = new XmlParser(response.GetResponseStream());
-                Dictionary<string, string> dictonary = parser.GetDictonary();
-                response.Close();
+                Dictionary<string, string> dictonary;
+                try
+                {
+                    dictonary = parser.GetDictonary();
+                }
+                finally
+                {
+                    response.Close();
+                }
                 m_updateVersion = new Version("0.0.0.0");
-                if (dictonary["Version"] != null)
+                if (dictonary.ContainsKey("Version"))
                 {
                     m_updateVersion = new Version(dictonary["Version"]);
                 }
