@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CyraTro.Core;
 using Microsoft.Win32;
@@ -60,6 +61,34 @@ namespace Tests
                 device.ReadFlash(address, reply);
                 Assert.Equal(buffer.Skip((int)address).Take(32), reply.Skip(30).Take(32));
             }
+        }
+
+        [Fact]
+        public void UpdateWaitsForAConfigWriteInFlight()
+        {
+            File.Delete("WFFLib.device");
+            UsbDevice device = new UsbDevice(0x04D8, 0x003F);
+            JalvariaEventArgs written = null;
+            JalvariaEventArgs result = null;
+            device.OnDataWritten += (s, e) => written = (JalvariaEventArgs)e;
+            device.OnFirmwareLoaded += (s, e) => result = (JalvariaEventArgs)e;
+            DataMapObject map = new DataMapObject(2048);
+            new Random(2).NextBytes(map.GetRawData());
+            byte[] config = (byte[])map.GetRawData().Clone();
+
+            device.SaveConfig(map);
+            typeof(UsbDevice).GetMethod("timerUsbTaskSwitch_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(device, new object[] { null, EventArgs.Empty });
+            device.NactiFirmwareDoBufferu(new BinaryReader(new MemoryStream(new byte[1000])));
+            device.UpdateFirmware();
+
+            Assert.True(Ui.WaitFor(() => result != null && written != null));
+            Assert.Equal(EventTypes.ET_WrConfigDone, written.EventType);
+            Assert.Equal(EventTypes.ET_FwDone, result.EventType);
+            JalvariaEventArgs read = null;
+            device.OnDataReaded += (s, e) => read = (JalvariaEventArgs)e;
+            device.ReadConfig();
+            Assert.True(Ui.WaitFor(() => read != null));
+            Assert.Equal(config, read.m_map.GetRawData());
         }
 
         [Fact]

@@ -149,6 +149,8 @@ namespace Sydalix2Conf
         //                                       public metoda, ktera spusti nahravaci bootloader v EMU
         public void RunBootloader()
         {
+            WaitForTransfers();
+
             // Only the reply is awaited. Its content is not checked, and the result of each call
             // overwrites UsbOpOK.
             outputBuffer[0] = USB_CMD_RUNBOOTLOADER;
@@ -199,14 +201,28 @@ namespace Sydalix2Conf
             SpustitCteniKonfigurace = false;
 
             // CancelAsync only requests a stop. These DoWork methods never check
-            // CancellationPending, so a running transfer still finishes.
+            // CancellationPending, so a running transfer still finishes, and the erase waits for it.
             vlaknoUlozeniKonfigurace.CancelAsync();
             vlaknoCteniKonfigurace.CancelAsync();
             vlaknoCteniStatusu.CancelAsync();
+            WaitForTransfers();
 
             // Start of the chain: erase, then write, then read-back and compare, then run the
             // firmware. Each step starts the next one in its RunWorkerCompleted handler.
             vlaknoMazaniFlash.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Runs the UI thread's messages until no status or config worker is busy, so that the
+        /// caller's exchange does not share outputBuffer and RxBuffer with one of theirs.
+        /// </summary>
+        private void WaitForTransfers()
+        {
+            while (vlaknoCteniStatusu.IsBusy || vlaknoUlozeniKonfigurace.IsBusy || vlaknoCteniKonfigurace.IsBusy)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(1);
+            }
         }
         //                                       privatni metoda, ktera poslanim povelu a prijmutim odpovedi z EMU overi stav EMU (status)
         //                                       metoda vraci status operace ulozena v ChybaUSB
