@@ -160,16 +160,29 @@ namespace Tests
             Assert.True(form.IsDisposed);
         }
 
+        private static List<string> ContinueUpdate(UpdateServerFolder server)
+        {
+            UpdaterForm form = new UpdaterForm(new[] { "-M{" + server.Url + "/sw/2.1.0.0/manifest.xml}", "-E{" + server.App + "/Sydalix2Conf.exe}", "-L{en}" });
+            IntPtr window = form.Handle; // the window exists, as when it is shown
+            return Ui.Boxes(() => Ui.Click(Ui.Get<Button>(form, "updaterFormButton1")), 2);
+        }
+
         [Fact]
-        public void FailedDownloadIsNotReportedAsFinishedUpdate()
+        public void FailedDownloadOrHashIsNotReportedAsFinishedUpdate()
         {
             using (UpdateServerFolder server = new UpdateServerFolder())
             {
                 server.AddFile("", "a.txt", "new A", true);
                 File.Delete(Path.Combine(server.Root, "sw", "2.1.0.0", "a.txt"));
-                UpdaterForm form = new UpdaterForm(new[] { "-M{" + server.Url + "/sw/2.1.0.0/manifest.xml}", "-E{" + server.App + "/Sydalix2Conf.exe}", "-L{en}" });
-                List<string> boxes = Ui.Boxes(() => Ui.Click(Ui.Get<Button>(form, "updaterFormButton1")), 1);
-                Assert.Equal("TAG_UPDATER_UPDATE_FAIL", boxes[0]);
+                Assert.Equal("TAG_UPDATER_UPDATE_FAIL", ContinueUpdate(server)[0]);
+            }
+            using (UpdateServerFolder server = new UpdateServerFolder())
+            {
+                server.AddFile("", "a.txt", "damaged A", false);
+                server.AddFile("", "b.txt", "new B", true);
+                Assert.Equal(new[] { "TAG_UPDATER_CRC_FAIL", "TAG_UPDATER_UPDATE_FAIL" }, ContinueUpdate(server).Take(2));
+                Assert.False(File.Exists(Path.Combine(server.App, "a.txt")));
+                Assert.Equal("new B", File.ReadAllText(Path.Combine(server.App, "b.txt")));
             }
         }
 

@@ -175,6 +175,7 @@ namespace Updater
                 FileInfo fi = new FileInfo(m_appName);
                 DirectoryInfo di=fi.Directory;
                 String dirPath = di.ToString();
+                bool crcFailed = false;
 
                 foreach (UpdateObject obj in parser.GetIterator())
                 {
@@ -211,6 +212,7 @@ namespace Updater
                     }
                     else
                     {
+                        crcFailed = true;
                         Invoke((MethodInvoker)delegate
                         {
                             SydalixMessageBox em = new SydalixMessageBox(m_toolTip, "TAG_UPDATER_CRC_FAIL", MessageBoxButtons.OK);
@@ -220,6 +222,10 @@ namespace Updater
                     Fi.Delete();
                 }//foreach          
                 response.Close();
+                if (crcFailed)
+                {
+                    throw new Exception("Hash mismatch.");
+                }
 
             }
             catch (Exception ex)
