@@ -118,9 +118,9 @@ namespace Sydalix2Conf
         public UsbDevice(int vid, int pid) : base(vid, pid)
         {
             // 2048 matches 64 config packets of 32 bytes each.
-            m_dataConfigMap = new DataMapObject(2048);
+            m_dataConfigMap = new DataMapObject((int)Const.DATA_CONFIG_SIZE);
             // 64 matches one whole input report, because the status map takes the entire RxBuffer.
-            m_dataStatusMap = new DataMapObject(64);
+            m_dataStatusMap = new DataMapObject((int)Const.DATA_STATUS_SIZE);
 
             m_progressEvent = new JalvariaEventArgs();
 
@@ -153,7 +153,7 @@ namespace Sydalix2Conf
 
             // Only the reply is awaited. Its content is not checked, and the result of each call
             // overwrites UsbOpOK.
-            outputBuffer[0] = USB_CMD_RUNBOOTLOADER;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_RUNBOOTLOADER;
 
             UsbOpOK = writeSingleReportToDevice(outputBuffer);
             UsbOpOK = readSingleReportFromDevice(ref inputBuffer);
@@ -230,7 +230,7 @@ namespace Sydalix2Conf
 
         private bool RdStatus(byte[] InBuffer)
         {
-            outputBuffer[0] = USB_CMD_RDSTATUS;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_RDSTATUS;
 
             ChybaUSB = false;
 
@@ -253,8 +253,8 @@ namespace Sydalix2Conf
         {
             byte i;
 
-            outputBuffer[0] = USB_CMD_WRCONFIG;
-            outputBuffer[1] = DataPart;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_WRCONFIG;
+            outputBuffer[USB_PKT_PAR0] = DataPart;
 
             for (i = 0; i < 32; i++)
                 outputBuffer[USB_PKT_DATA0 + i] = UsbRamKonfigurace[i + (32 * DataPart)];
@@ -278,8 +278,8 @@ namespace Sydalix2Conf
 
         private bool RdConfig(byte DataPart, byte[] InBuffer)
         {
-            outputBuffer[0] = USB_CMD_RDCONFIG;
-            outputBuffer[1] = DataPart;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_RDCONFIG;
+            outputBuffer[USB_PKT_PAR0] = DataPart;
             
             ChybaUSB = false;
             
@@ -301,8 +301,8 @@ namespace Sydalix2Conf
 
         public bool EraseFlash(byte DataPart, byte[] InBuffer)
         {
-            outputBuffer[0] = USB_CMD_ERASEFLASH;
-            outputBuffer[1] = DataPart;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_ERASEFLASH;
+            outputBuffer[USB_PKT_PAR0] = DataPart;
             
             ChybaUSB = false;
             
@@ -337,10 +337,10 @@ namespace Sydalix2Conf
             u = (byte)(adresa & 0xFF);
             uu = (byte)((adresa >> 8) & 0xFF);
             
-            outputBuffer[0] = USB_CMD_WRITEFLASH;
-            outputBuffer[1] = uu;
-            outputBuffer[2] = u;
-            outputBuffer[3] = d;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_WRITEFLASH;
+            outputBuffer[USB_PKT_PAR0] = uu;
+            outputBuffer[USB_PKT_PAR1] = u;
+            outputBuffer[USB_PKT_PAR2] = d;
             
             for (dd = 0; dd < 32; dd++)
                 outputBuffer[USB_PKT_DATA0 + dd] = BinFirmwarePoUprave[Adresa + dd];
@@ -376,10 +376,10 @@ namespace Sydalix2Conf
             u = (byte)(adresa & 0xFF);
             uu = (byte)((adresa >> 8) & 0xFF);
 
-            outputBuffer[0] = USB_CMD_READFLASH;
-            outputBuffer[1] = uu;
-            outputBuffer[2] = u;
-            outputBuffer[3] = d;
+            outputBuffer[USB_PKT_CMD] = USB_CMD_READFLASH;
+            outputBuffer[USB_PKT_PAR0] = uu;
+            outputBuffer[USB_PKT_PAR1] = u;
+            outputBuffer[USB_PKT_PAR2] = d;
 
             ChybaUSB = false;
 
@@ -484,7 +484,6 @@ namespace Sydalix2Conf
             uint i, j, n;
             
             //Progress Report
-            uint tmpP = pocetKrokuZapisuFW;
             int ProgressReportLimit;
 
             //Report Event
@@ -492,7 +491,7 @@ namespace Sydalix2Conf
             m_progressEvent.ProgressReport.type = ProgressTypes.FW_READ; //progres cteni 
 
             // 1536 / 30 gives 51, so progress is reported every 51 packets, about 30 times.
-            ProgressReportLimit = (int)(tmpP / 30);
+            ProgressReportLimit = (int)(pocetKrokuZapisuFW / 30);
 
             // Prefilled with 0xFF so that any bytes not read back hold the same fill as the unused
             // part of BinFirmware.
@@ -502,7 +501,7 @@ namespace Sydalix2Conf
             }
 
             ChybaUSB = false;
-            for (n = 0; n < tmpP; n++)
+            for (n = 0; n < pocetKrokuZapisuFW; n++)
             {
                 // On the first failed packet the loop stops, and the completion handler reports
                 // ET_FwFailed.
@@ -514,7 +513,7 @@ namespace Sydalix2Conf
 
                 if ((n % ProgressReportLimit) == 0)
                 {
-                    m_progressEvent.ProgressReport.CalculateRelativePercentage((int)tmpP, (int)n);
+                    m_progressEvent.ProgressReport.CalculateRelativePercentage((int)pocetKrokuZapisuFW, (int)n);
                     if (OnProgressReport != null)
                         OnProgressReport(this, m_progressEvent);
                 }
@@ -537,7 +536,6 @@ namespace Sydalix2Conf
         private void vlaknoCteniFlash_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             //Progress Report
-            uint velikostFW = VelikostFirmwaru;
             int ProgressReportLimit;
 
             if (!ChybaUSB)
@@ -551,8 +549,8 @@ namespace Sydalix2Conf
                 m_progressEvent.ProgressReport.type = ProgressTypes.FW_VERIFICATION; //progres porovnani 
 
                 // 49152 / 20 gives 2457, so comparison progress is reported about 20 times.
-                ProgressReportLimit = (int)(velikostFW / 20);
-                for (j = 0; j < velikostFW; j++)
+                ProgressReportLimit = (int)(VelikostFirmwaru / 20);
+                for (j = 0; j < VelikostFirmwaru; j++)
                 {
                     // The compare covers the CRC bytes at 0xBFFC and 0xBFFD, so a read-back CRC
                     // that differs also fails verification.
@@ -564,7 +562,7 @@ namespace Sydalix2Conf
 
                     if ((j % ProgressReportLimit) == 0)
                     {
-                        m_progressEvent.ProgressReport.CalculateRelativePercentage((int)velikostFW, (int)j);
+                        m_progressEvent.ProgressReport.CalculateRelativePercentage((int)VelikostFirmwaru, (int)j);
                         if (OnProgressReport != null)
                             OnProgressReport(this, m_progressEvent);
                     }
@@ -613,16 +611,15 @@ namespace Sydalix2Conf
             uint n;
 
             //Progress Report
-            uint tmpP = pocetKrokuZapisuFW;
             int ProgressReportLimit;
 
             ChybaUSB = false;
             
             // With 1536 steps this reports every 51 packets.
-            ProgressReportLimit = (int)(tmpP / 30);
+            ProgressReportLimit = (int)(pocetKrokuZapisuFW / 30);
 
             m_progressEvent.ProgressReport.type = ProgressTypes.FW_WRITE; //progres zapisu 
-            for (n = 0; n < tmpP; n++)
+            for (n = 0; n < pocetKrokuZapisuFW; n++)
             {
                 // The write includes the CRC bytes that were placed at 0xBFFC in the buffer.
                 if (WriteFlash(Adresa, BinFirmware, RxBuffer))
@@ -633,7 +630,7 @@ namespace Sydalix2Conf
 
                 if ((n % ProgressReportLimit) == 0)
                 {
-                    m_progressEvent.ProgressReport.CalculateRelativePercentage((int)tmpP, (int)n);
+                    m_progressEvent.ProgressReport.CalculateRelativePercentage((int)pocetKrokuZapisuFW, (int)n);
                     if (OnProgressReport != null)
                         OnProgressReport(this, m_progressEvent);
                 }
@@ -675,7 +672,7 @@ namespace Sydalix2Conf
             byte dd;
 
             //Progress Report
-            int tmpP = 48;
+            int pocetMazanychCasti = 48;
             int ProgressReportLimit;
 
             //Report Event
@@ -683,10 +680,10 @@ namespace Sydalix2Conf
             m_progressEvent.ProgressReport.type = ProgressTypes.FW_ERASE; //progres mazani 
 
             // 48 / 20 gives 2, so progress is reported on every second part.
-            ProgressReportLimit = tmpP / 20;
+            ProgressReportLimit = pocetMazanychCasti / 20;
 
             ChybaUSB = false;
-            for (dd = 0; dd < tmpP; dd++)
+            for (dd = 0; dd < pocetMazanychCasti; dd++)
             {
                 if (EraseFlash(dd, RxBuffer))
                 {
@@ -696,7 +693,7 @@ namespace Sydalix2Conf
 
                 if ((dd % ProgressReportLimit) == 0)
                 {
-                    m_progressEvent.ProgressReport.CalculateRelativePercentage(tmpP, dd);
+                    m_progressEvent.ProgressReport.CalculateRelativePercentage(pocetMazanychCasti, dd);
                     if (OnProgressReport != null)
                         OnProgressReport(this, m_progressEvent);
                 }
