@@ -45,9 +45,8 @@ namespace Sydalix2Conf
                     return;
                 }
             }
-            catch (Exception e1)
+            catch (Exception)
             {
-                string s = e1.Message;
                 MessageBox.Show("Application is corrupted, please reinstall...");
                 return;
             }

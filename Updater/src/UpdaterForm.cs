@@ -167,8 +167,6 @@ namespace Updater
 
             WebClient w = new WebClient();
 
-                 String path = System.IO.Path.GetTempPath();
-    
 
                  String baseHTTPPath=m_manifestPath.Replace("/manifest.xml","");
 

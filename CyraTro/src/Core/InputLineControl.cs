@@ -128,7 +128,7 @@ namespace CyraTro.Core
 
             // Allows 00:00 to 60:00; a minute value of 60 passes only with 00 seconds because of
             // the 3600 second cap.
-            bool b = Statics.ValidateDateTimeMMSS(maskedTextBox1.Text.ToString(), 0, 60, 0, 59, 3600);
+            bool b = Statics.ValidateDateTimeMMSS(maskedTextBox1.Text, 0, 60, 0, 59, 3600);
             if (b == true)
             {
                 maskedTextBox1.BackColor = SystemColors.Window;

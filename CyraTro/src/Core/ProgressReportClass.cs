@@ -36,7 +36,7 @@ namespace CyraTro.Core
                 percentToUse = (int)(0.2 * 100);
             }
 
-            scale = (float)(((float)percentToUse) / maxValue);
+            scale = ((float)percentToUse) / maxValue;
             // The cast truncates toward zero, so partial percents are dropped.
             int value = (int)((currentValue * scale) + offset);
             Percentage = value;
