@@ -109,19 +109,16 @@ namespace Sydalix2Conf
         {
             get
             {
-                string retVal = "";
-
-                return retVal + (phoneCheckBox1.Checked ? "1" : "0") + (phoneCheckBox2.Checked ? "1" : "0") + (phoneCheckBox3.Checked ? "1" : "0") + (phoneCheckBox4.Checked ? "1" : "0");
+                return (phoneCheckBox1.Checked ? "1" : "0") + (phoneCheckBox2.Checked ? "1" : "0") + (phoneCheckBox3.Checked ? "1" : "0") + (phoneCheckBox4.Checked ? "1" : "0");
             }
             // The value needs at least four characters or indexing throws. Any character other
             // than '0' counts as checked, so "1x20" checks boxes 1, 2 and 3.
             set
             {
-                string val = value;
-                phoneCheckBox1.Checked = ((val[0] == '0') ? false : true);
-                phoneCheckBox2.Checked = ((val[1] == '0') ? false : true);
-                phoneCheckBox3.Checked = ((val[2] == '0') ? false : true);
-                phoneCheckBox4.Checked = ((val[3] == '0') ? false : true);
+                phoneCheckBox1.Checked = ((value[0] == '0') ? false : true);
+                phoneCheckBox2.Checked = ((value[1] == '0') ? false : true);
+                phoneCheckBox3.Checked = ((value[2] == '0') ? false : true);
+                phoneCheckBox4.Checked = ((value[3] == '0') ? false : true);
             }
         }
 
@@ -158,7 +155,7 @@ namespace Sydalix2Conf
         /// </summary>
         private void IsControlValid()
         {
-            bool tmpbool = true;
+            bool valid = true;
 
             bool val = Statics.ValidatePhoneNumberIfIsNumber(textBox1.Text);
             if (val)
@@ -169,9 +166,9 @@ namespace Sydalix2Conf
             {
                 textBox1.BackColor = Color.Red;
             }
-            tmpbool &= val;
+            valid &= val;
 
-            isValid = tmpbool;
+            isValid = valid;
         }
 
         /// <summary>

@@ -168,21 +168,20 @@ namespace CyraTro.Core
             {
                 // Needs at least ten characters or indexing throws; any character other than '0'
                 // counts as on.
-                string code = value;
 
-                customRadioButton1.Checked = ((code[0] == '0') ? false : true);
+                customRadioButton1.Checked = ((value[0] == '0') ? false : true);
                 // Set through isEnabled so that the controls and the event follow the new switch
                 // state.
                 isEnabled = customRadioButton1.Checked;
-                inputCheckBox1.Checked = ((code[1] == '0') ? false : true);
-                inputCheckBox2.Checked = ((code[2] == '0') ? false : true);
-                inputCheckBox3.Checked = ((code[3] == '0') ? false : true);
-                inputCheckBox4.Checked = ((code[4] == '0') ? false : true);
-                inputCheckBox5.Checked = ((code[5] == '0') ? false : true);
-                inputCheckBox6.Checked = ((code[6] == '0') ? false : true);
-                inputCheckBox7.Checked = ((code[7] == '0') ? false : true);
-                inputCheckBox9.Checked = ((code[8] == '0') ? false : true);
-                inputCheckBox8.Checked = ((code[9] == '0') ? false : true);
+                inputCheckBox1.Checked = ((value[1] == '0') ? false : true);
+                inputCheckBox2.Checked = ((value[2] == '0') ? false : true);
+                inputCheckBox3.Checked = ((value[3] == '0') ? false : true);
+                inputCheckBox4.Checked = ((value[4] == '0') ? false : true);
+                inputCheckBox5.Checked = ((value[5] == '0') ? false : true);
+                inputCheckBox6.Checked = ((value[6] == '0') ? false : true);
+                inputCheckBox7.Checked = ((value[7] == '0') ? false : true);
+                inputCheckBox9.Checked = ((value[8] == '0') ? false : true);
+                inputCheckBox8.Checked = ((value[9] == '0') ? false : true);
             }
         }
 

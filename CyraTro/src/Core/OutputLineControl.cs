@@ -198,13 +198,12 @@ namespace CyraTro.Core
             }
             set
             {
-                string config = value;
-                customRadioButton1.Checked = (config[0] == '0') ? false : true; 
+                customRadioButton1.Checked = (value[0] == '0') ? false : true; 
                 isEnabled = customRadioButton1.Checked;
-                outputCheckBox6.Checked = (config[1] == '0') ? false : true;
-                outputCheckBox7.Checked = (config[2] == '0') ? false : true;
-                outputCheckBox8.Checked = (config[3] == '0') ? false : true;
-                outputCheckBox9.Checked = (config[4] == '0') ? false : true;
+                outputCheckBox6.Checked = (value[1] == '0') ? false : true;
+                outputCheckBox7.Checked = (value[2] == '0') ? false : true;
+                outputCheckBox8.Checked = (value[3] == '0') ? false : true;
+                outputCheckBox9.Checked = (value[4] == '0') ? false : true;
             }
         }
 

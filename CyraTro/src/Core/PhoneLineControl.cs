@@ -175,22 +175,21 @@ namespace CyraTro.Core
             {
                 // The value must hold at least 12 characters, otherwise indexing throws. Any
                 // character other than '0' counts as checked.
-                string val = value;
-                customRadioButton1.Checked = ((val[0] == '0') ? false : true);
+                customRadioButton1.Checked = ((value[0] == '0') ? false : true);
                 // Routed through isEnabled so the lock state and the OnChecked event follow the
                 // loaded value, not just the radio button.
                 isEnabled = customRadioButton1.Checked;
-                phoneCheckBox1.Checked = ((val[1] == '0') ? false : true);
-                phoneCheckBox2.Checked = ((val[2] == '0') ? false : true);
-                phoneCheckBox3.Checked = ((val[3] == '0') ? false : true);
-                phoneCheckBox4.Checked = ((val[4] == '0') ? false : true);
-                phoneCheckBox5.Checked = ((val[5] == '0') ? false : true);
-                phoneCheckBox6.Checked = ((val[6] == '0') ? false : true);
-                phoneCheckBox7.Checked = ((val[7] == '0') ? false : true);
-                phoneCheckBox8.Checked = ((val[8] == '0') ? false : true);
-                phoneCheckBox9.Checked = ((val[9] == '0') ? false : true);
-                phoneCheckBox10.Checked = ((val[10] == '0') ? false : true);
-                phoneCheckBox11.Checked = ((val[11] == '0') ? false : true);
+                phoneCheckBox1.Checked = ((value[1] == '0') ? false : true);
+                phoneCheckBox2.Checked = ((value[2] == '0') ? false : true);
+                phoneCheckBox3.Checked = ((value[3] == '0') ? false : true);
+                phoneCheckBox4.Checked = ((value[4] == '0') ? false : true);
+                phoneCheckBox5.Checked = ((value[5] == '0') ? false : true);
+                phoneCheckBox6.Checked = ((value[6] == '0') ? false : true);
+                phoneCheckBox7.Checked = ((value[7] == '0') ? false : true);
+                phoneCheckBox8.Checked = ((value[8] == '0') ? false : true);
+                phoneCheckBox9.Checked = ((value[9] == '0') ? false : true);
+                phoneCheckBox10.Checked = ((value[10] == '0') ? false : true);
+                phoneCheckBox11.Checked = ((value[11] == '0') ? false : true);
                 return;
             }
         }
