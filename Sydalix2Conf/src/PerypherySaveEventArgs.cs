@@ -1,8 +1,7 @@
 using System;
 namespace Sydalix2Conf {
     /// <summary>
-    /// Event data carrying the kind of save operation in a free-form string; the shown code sets no
-    /// values.
+    /// Event data carrying the kind of save operation: "ADD", "REMOVE", "BLOCK" or "UNBLOCK".
     /// </summary>
     public class PerypherySaveEventArgs : EventArgs {
         public PerypherySaveEventArgs() {
