@@ -27,7 +27,7 @@ namespace Updater
             InitializeComponent();
             try
             {
-                ParseAguments(args);
+                ParseArguments(args);
              }
             catch (Exception e)
             {
@@ -60,7 +60,7 @@ namespace Updater
             TranslatorObject.TranslateTextsAntToolTips(this, m_toolTip);
         }
 
-        private void ParseAguments(string[] args)
+        private void ParseArguments(string[] args)
         {
             foreach (string arg in args)
             {
@@ -106,7 +106,7 @@ namespace Updater
                    throw new Exception("Null manifest.");
                }
            }
-      }// void ParseAguments(string[] args)
+      }// void ParseArguments(string[] args)
 
         private string GetArgumentValue(string arg)
         {
@@ -185,13 +185,13 @@ namespace Updater
                         throw new Exception("Invalid file path in manifest.");
                     }
 
-                    String targetFile = Path.GetTempFileName();
+                    String tempFile = Path.GetTempFileName();
 
                     String URL = baseHTTPPath + obj.directory + "/" + obj.name;
-                    w.DownloadFile(URL, targetFile); //stahne do temp souboru
+                    w.DownloadFile(URL, tempFile); //stahne do temp souboru
 
-                    FileInfo Fi= new FileInfo(targetFile);
-                    FileStream fs=Fi.Open(FileMode.Open);
+                    FileInfo downloadedFile= new FileInfo(tempFile);
+                    FileStream fs=downloadedFile.Open(FileMode.Open);
                  
 
                     RIPEMD160 md = RIPEMD160.Create();
@@ -206,7 +206,7 @@ namespace Updater
                         {
                             Directory.CreateDirectory(dirPath + obj.directory);
                         }
-                        Fi.CopyTo(dirPath + obj.directory + "/" + obj.name, true);
+                        downloadedFile.CopyTo(dirPath + obj.directory + "/" + obj.name, true);
                     }
                     else
                     {
@@ -217,7 +217,7 @@ namespace Updater
                             em.ShowDialog();
                         });
                     }
-                    Fi.Delete();
+                    downloadedFile.Delete();
                 }//foreach          
                 response.Close();
                 if (crcFailed)

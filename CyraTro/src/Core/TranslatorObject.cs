@@ -68,35 +68,35 @@ namespace CyraTro.Core
 
         private static void SetControlText(Control parent)
         {
-            foreach (Control ctrol in parent.Controls)
+            foreach (Control control in parent.Controls)
             {
-                if (ctrol.GetType().Name == "ComboBox")
+                if (control.GetType().Name == "ComboBox")
                 {
-                    ComboBox cbox = (ComboBox)ctrol;
+                    ComboBox cbox = (ComboBox)control;
                     for (int i = 0; i < cbox.Items.Count; ++i)
                     {
                        // Combo box items are looked up by their position, using the item index as
                        // the tag.
-                       string translatedValue =  m_textTranslation.Translate(ctrol.Name, i.ToString());
+                       string translatedValue =  m_textTranslation.Translate(control.Name, i.ToString());
                        cbox.Items[i] = translatedValue;
                     }
                 }
 
                 // A translation that comes back equal to the control name is treated as missing,
                 // and the current text is left unchanged.
-                if (m_textTranslation.Translate(ctrol.Name, (string)ctrol.Tag) != ctrol.Name)
+                if (m_textTranslation.Translate(control.Name, (string)control.Tag) != control.Name)
                 {
-                    ctrol.Text = m_textTranslation.Translate(ctrol.Name, (string)ctrol.Tag);
-                    IncTranslationUse(ctrol.Name, (string)ctrol.Tag);
+                    control.Text = m_textTranslation.Translate(control.Name, (string)control.Tag);
+                    IncTranslationUse(control.Name, (string)control.Tag);
                 }
 
-                if (m_tipTranslation.Translate(ctrol.Name, (string)ctrol.Tag) != ctrol.Name)
+                if (m_tipTranslation.Translate(control.Name, (string)control.Tag) != control.Name)
                 {
-                    m_toolTip.SetToolTip(ctrol, m_tipTranslation.Translate(ctrol.Name, (string)ctrol.Tag));
+                    m_toolTip.SetToolTip(control, m_tipTranslation.Translate(control.Name, (string)control.Tag));
                 }
 
                 // Recurses so nested containers and their children are translated too.
-                SetControlText(ctrol);
+                SetControlText(control);
             }
         }
         public static void TranslateMenu(MenuStrip menu)
